@@ -1,5 +1,7 @@
 using RenteLix.Properties;
 using System;
+using System.Configuration;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -25,14 +27,26 @@ namespace RenteLix.Tests
         readonly Thread thread;
         int outputStart;
 
-        public SimWindow()
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "RenteLix.Tests");
+
+        /// <summary>
+        /// Opens the window with the default settings, or with the saved ones.
+        /// </summary>
+        public SimWindow(bool defaultSettings = true)
         {
             Console.SetOut(synchronizedConsole);
             Environment.SetEnvironmentVariable("SIM_SCRIPT", null);
-            Settings.Default.Reset();
+            if (defaultSettings)
+            {
+                foreach (SettingsProperty setting in Settings.Default.Properties)
+                {
+                    Settings.Default[setting.Name] = Convert.ChangeType(setting.DefaultValue, setting.PropertyType, CultureInfo.InvariantCulture);
+                }
+            }
             thread = new Thread(() =>
             {
-                try { Form = MainDialog.Instance; Application.Run(Form); } catch (Exception e) { Console.Error.WriteLine("UI: " + e); }
+                Form = MainDialog.Instance;
+                Application.Run(Form);
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
@@ -46,12 +60,19 @@ namespace RenteLix.Tests
         /// </summary>
         public void Fly(string script)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "RenteLix.Tests");
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.pln"), Path.Combine(folder, "sample.pln"), true);
-            File.WriteAllText(Path.Combine(folder, "flight.txt"), script);
+            Directory.CreateDirectory(Folder);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SimWindow).Assembly.Location), "sample.pln"), Path.Combine(Folder, "sample.pln"), true);
+            File.WriteAllText(Path.Combine(Folder, "flight.txt"), script);
             outputStart = console.ToString().Length;
-            Environment.SetEnvironmentVariable("SIM_SCRIPT", Path.Combine(folder, "flight.txt"));
+            Environment.SetEnvironmentVariable("SIM_SCRIPT", Path.Combine(Folder, "flight.txt"));
+        }
+
+        /// <summary>
+        /// A position line held for the given seconds.
+        /// </summary>
+        public static string Hold(int seconds, string position)
+        {
+            return string.Concat(Enumerable.Repeat(position + "\n", seconds));
         }
 
         public T On<T>(Func<T> read)
@@ -72,6 +93,16 @@ namespace RenteLix.Tests
         public string Text(string name)
         {
             return On(() => Control<Control>(name).Text);
+        }
+
+        public bool Enabled(string name)
+        {
+            return On(() => Control<Control>(name).Enabled);
+        }
+
+        public string[] SimRates
+        {
+            get { return SimLines.Where(line => line.StartsWith("rate ")).ToArray(); }
         }
 
         public void Click(string name)

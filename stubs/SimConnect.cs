@@ -20,7 +20,7 @@ namespace LockheedMartin.Prepar3D.SimConnect
 
     public enum SIMCONNECT_EVENT_FLAG { GROUPID_IS_PRIORITY }
 
-    public enum SIMCONNECT_STATE { OFF, ON }
+    public enum SIMCONNECT_STATE { ON = 1 }
 
     public class SIMCONNECT_RECV { }
 
@@ -332,7 +332,8 @@ namespace LockheedMartin.Prepar3D.SimConnect
                     clock = null;
                     break;
                 default:
-                    throw new FormatException("Unknown flight script line: " + line);
+                    log("not understood: " + line);
+                    break;
             }
         }
 

@@ -138,11 +138,6 @@ namespace RenteLix.Tests
             WaitFor(() => Text(name) == text, name + " to read " + text);
         }
 
-        public void WaitForSim(string line)
-        {
-            WaitFor(() => SimLines.Contains(line), "sim: " + line);
-        }
-
         /// <summary>
         /// Waits for the quit question and answers it.
         /// </summary>

@@ -16,6 +16,28 @@ namespace RenteLix.Tests
     {
         const string MidLeg = "47.75 -122 10000 0 0 20";
 
+        /// <summary>
+        /// Flies the script and presses Start once the plan is active.
+        /// </summary>
+        static void StartAccelerating(SimWindow window, string flight)
+        {
+            window.Fly(flight);
+            window.WaitForText("lbState", "FlightPlan active");
+            window.Click("bStartAccel");
+        }
+
+        /// <summary>
+        /// Accelerates to 4, slows down to 1 in the script's second part and speeds up to 4 again
+        /// in its third.
+        /// </summary>
+        static void SlowsDownAndSpeedsUpAgain(SimWindow window, string flight)
+        {
+            StartAccelerating(window, flight);
+            window.WaitForText("lbSimRate", "Current sim rate: 4");
+            window.WaitForText("lbSimRate", "Current sim rate: 1");
+            window.WaitForText("lbSimRate", "Current sim rate: 4");
+        }
+
         [Theory]
         [InlineData("4", "rate 2")]
         [InlineData("0.25", "rate 0.5")]
@@ -96,13 +118,7 @@ namespace RenteLix.Tests
             {
                 window.On(() => window.Control<NumericUpDown>("nudDistanceFrom").Value = 10);
                 // 18 nm before and after the second waypoint, heading north.
-                window.Fly("plan sample.pln\n" + SimWindow.Hold(6, MidLeg) + SimWindow.Hold(4, "48.2 -122 10000 0 0 20") + SimWindow.Hold(4, "48.8 -122 10000 0 0 20"));
-                window.WaitForText("lbState", "FlightPlan active");
-                window.Click("bStartAccel");
-
-                window.WaitForText("lbSimRate", "Current sim rate: 4");
-                window.WaitForText("lbSimRate", "Current sim rate: 1");
-                window.WaitForText("lbSimRate", "Current sim rate: 4");
+                SlowsDownAndSpeedsUpAgain(window, "plan sample.pln\n" + SimWindow.Hold(6, MidLeg) + SimWindow.Hold(4, "48.2 -122 10000 0 0 20") + SimWindow.Hold(4, "48.8 -122 10000 0 0 20"));
             }
         }
 
@@ -113,13 +129,7 @@ namespace RenteLix.Tests
             {
                 window.On(() => window.Control<RadioButton>("rbBankAngle").PerformClick());
                 // Near the first waypoint, where the distance rule would slow down.
-                window.Fly("plan sample.pln\n" + SimWindow.Hold(6, "47.1 -122 1000 0 0 20") + SimWindow.Hold(4, "47.1 -122 1000 0 -10 20") + SimWindow.Hold(4, "47.1 -122 1000 0 3 20"));
-                window.WaitForText("lbState", "FlightPlan active");
-                window.Click("bStartAccel");
-
-                window.WaitForText("lbSimRate", "Current sim rate: 4");
-                window.WaitForText("lbSimRate", "Current sim rate: 1");
-                window.WaitForText("lbSimRate", "Current sim rate: 4");
+                SlowsDownAndSpeedsUpAgain(window, "plan sample.pln\n" + SimWindow.Hold(6, "47.1 -122 1000 0 0 20") + SimWindow.Hold(4, "47.1 -122 1000 0 -10 20") + SimWindow.Hold(4, "47.1 -122 1000 0 3 20"));
             }
         }
 
@@ -129,10 +139,8 @@ namespace RenteLix.Tests
             using (SimWindow window = new SimWindow())
             {
                 window.On(() => window.Control<CheckBox>("cbCrossTrack").Checked = true);
-                window.Fly("plan sample.pln\n" + SimWindow.Hold(6, MidLeg) + "47.75 -122 10000 0 0 500\n" +
+                StartAccelerating(window, "plan sample.pln\n" + SimWindow.Hold(6, MidLeg) + "47.75 -122 10000 0 0 500\n" +
                     SimWindow.Hold(4, "47.75 -122 10000 0 0 120") + SimWindow.Hold(4, "47.75 -122 10000 0 0 -20"));
-                window.WaitForText("lbState", "FlightPlan active");
-                window.Click("bStartAccel");
 
                 window.WaitForText("lbSimRate", "Current sim rate: 4");
                 window.WaitForText("gpCrossTrack", "Route deviation 120 m");
@@ -177,16 +185,14 @@ namespace RenteLix.Tests
                     window.Control<CheckBox>("cbCrossTrack").Checked = true;
                 });
                 // 60 nm from the last waypoint, inside the pause distance of 90 nm.
-                window.Fly("plan sample.pln\n" + SimWindow.Hold(5, MidLeg) + "49 -122 10000 0 0 30\n" + SimWindow.Hold(3, "49 -122 10000 0 0 40") +
+                StartAccelerating(window, "plan sample.pln\n" + SimWindow.Hold(5, MidLeg) + "49 -122 10000 0 0 30\n" + SimWindow.Hold(6, "49 -122 10000 0 0 40") +
                     "unpause\n" + SimWindow.Hold(8, "49.1 -122 10000 0 0 50"));
-                window.WaitForText("lbState", "FlightPlan active");
-                window.Click("bStartAccel");
 
                 window.WaitForText("lbSimRate", "Current sim rate: 4");
                 window.WaitForText("gpCrossTrack", "Route deviation 30 m");
-                window.WaitForSim("paused");
-                window.WaitForSim("script: unpause");
-                Assert.NotEqual("Route deviation 40 m", window.Text("gpCrossTrack"));
+                window.WaitFor(() => window.SimLines.Count(line => line == "position 49 -122 10000 0 0 40") == 5, "samples while paused");
+                Thread.Sleep(300);
+                Assert.Equal("Route deviation 30 m", window.Text("gpCrossTrack"));
 
                 window.WaitForText("gpCrossTrack", "Route deviation 50 m");
                 Assert.Equal(new[] { "rate 2", "rate 4", "rate 2", "rate 1" }, window.SimRates);

@@ -92,7 +92,6 @@ namespace LockheedMartin.Prepar3D.SimConnect
         double[] position = new double[6];
         double rate = 1;
         bool rateSelected;
-        bool paused;
         string plan = "";
 
         readonly Dictionary<string, uint> systemEvents = new Dictionary<string, uint>();
@@ -345,9 +344,8 @@ namespace LockheedMartin.Prepar3D.SimConnect
 
         void setPaused(bool pause)
         {
-            paused = pause;
-            log(paused ? "paused" : "running");
-            notify("Pause", paused ? 1u : 0u, null);
+            log(pause ? "paused" : "running");
+            notify("Pause", pause ? 1u : 0u, null);
         }
 
         /// <summary>
@@ -417,12 +415,13 @@ namespace LockheedMartin.Prepar3D.SimConnect
         void send(Action message)
         {
             messages.Enqueue(message);
-            Type xplatUI = Type.GetType("System.Windows.Forms.XplatUI, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", true);
-            Type msg = xplatUI.Assembly.GetType("System.Windows.Forms.Msg", true);
-            MethodInfo postMessage = xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null,
-                new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
             postMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(msg, (int)userMessage), IntPtr.Zero, IntPtr.Zero });
         }
+
+        static readonly Type xplatUI = Type.GetType("System.Windows.Forms.XplatUI, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", true);
+        static readonly Type msg = xplatUI.Assembly.GetType("System.Windows.Forms.Msg", true);
+        static readonly MethodInfo postMessage = xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null,
+            new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
 
         static void log(string text)
         {

@@ -581,6 +581,12 @@ namespace RenteLix
                 case (uint)EVENTS.FLIGHTPLAN_DISABLED:
                     currentFlightPlan = null;
 
+                    if (AccelerationActive)
+                    {
+                        simconnect.MenuDeleteSubItem(MENU_EVENTS.TOP_MENU, MENU_EVENTS.ACCEL_OFF);
+                        simconnect.MenuAddSubItem(MENU_EVENTS.TOP_MENU, "Auto acceleration on", MENU_EVENTS.ACCEL_ON, (uint)MENU_EVENTS.ACCEL_ON);
+                    }
+
                     AccelerationActive = false;
 
                     pbRec.Image = Resources.led_circle_green_dark;
@@ -646,6 +652,12 @@ namespace RenteLix
                 case (uint)MENU_EVENTS.ACCEL_OFF:
                 case (uint)INPUT_EVENTS.ACCEL_OFF:
                     bStop_Click(null, null);
+                    break;
+
+                // Deactivation comes as a plain event without a file name; the file name handler
+                // clears the plan.
+                case (uint)EVENTS.FLIGHTPLAN_DISABLED:
+                    simconnect_OnRecvEventFilename(sender, new SIMCONNECT_RECV_EVENT_FILENAME { uEventID = recEvent.uEventID });
                     break;
             }
         }
@@ -732,10 +744,15 @@ namespace RenteLix
                                         // Autostart switches on after leaving the first waypoint
                                         // by more than autostartDistance. It switches off within
                                         // autostartDistance of the last waypoint, checked by the
-                                        // branch below.
-                                        if (distFrom > autostartDistance)
+                                        // branch below, and stays off there.
+                                        if (distFrom > autostartDistance && distTo >= autostartDistance)
                                         {
                                             AccelerationActive = true;
+
+                                            this.setButtons(false, true);
+
+                                            simconnect.MenuDeleteSubItem(MENU_EVENTS.TOP_MENU, MENU_EVENTS.ACCEL_ON);
+                                            simconnect.MenuAddSubItem(MENU_EVENTS.TOP_MENU, "Auto acceleration off", MENU_EVENTS.ACCEL_OFF, (uint)MENU_EVENTS.ACCEL_OFF);
                                         }
                                     }
                                     else

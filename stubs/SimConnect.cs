@@ -188,7 +188,6 @@ namespace LockheedMartin.Prepar3D.SimConnect
         {
             lock (sync)
             {
-                menu.RemoveAll(item => item.Event == Convert.ToUInt32(MenuEventID));
                 menu.Add((szMenuItem, Convert.ToUInt32(MenuEventID), dwData));
                 log("menu: " + string.Join(" | ", menu.Select(item => item.Text)));
             }
@@ -310,7 +309,7 @@ namespace LockheedMartin.Prepar3D.SimConnect
                 case "noplan":
                     plan = "";
                     log("no plan");
-                    notify("FlightPlanDeactivated", 0, plan);
+                    notify("FlightPlanDeactivated", 0, null);
                     break;
                 case "rate":
                     setRate(double.Parse(argument, CultureInfo.InvariantCulture));

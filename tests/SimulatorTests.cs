@@ -65,17 +65,21 @@ namespace RenteLix.Tests
         {
             using (SimWindow window = new SimWindow())
             {
+                window.On(() => window.Control<RadioButton>("rbManual").Checked = true);
                 window.Fly("plan sample.pln\n" + SimWindow.Hold(2, MidLeg) + "plan missing.pln\n" + SimWindow.Hold(2, MidLeg) +
                     "noplan\n" + SimWindow.Hold(2, MidLeg) + "plan sample.pln\n" + MidLeg + "\n");
 
                 window.WaitForText("lbState", "FlightPlan active");
                 Assert.Equal(Resources.led_circle_green_bright.GetPixel(8, 8), window.Led);
                 Assert.True(window.Enabled("bStartAccel") && !window.Enabled("bStop"));
+                window.Click("bStartAccel");
 
                 window.WaitFor(() => window.Led == Resources.led_circle_green_dark.GetPixel(8, 8), "the missing plan to leave no plan");
 
+                // Deactivated while accelerating: the menu offers to start again.
                 window.WaitForText("lbState", "No FlightPlan");
                 Assert.False(window.Enabled("bStartAccel") || window.Enabled("bStop"));
+                Assert.Equal("menu: RenteLix | Auto acceleration on", window.SimLines.Last(line => line.StartsWith("menu:")));
 
                 window.WaitForText("lbState", "FlightPlan active");
                 Assert.True(window.Enabled("bStartAccel"));
@@ -165,12 +169,18 @@ namespace RenteLix.Tests
                 });
                 // 10 nm from the first waypoint, 30 nm from it, 10 nm from the last.
                 window.Fly("plan sample.pln\n" + SimWindow.Hold(3, "47.1667 -122 1000 0 0 20") + SimWindow.Hold(5, "47.5 -122 10000 0 0 20") +
-                    SimWindow.Hold(5, "49.8333 -122 1000 0 0 20"));
+                    SimWindow.Hold(8, "49.8333 -122 1000 0 0 20"));
 
                 window.WaitForText("lbSimRate", "Current sim rate: 4");
                 string[] lines = window.SimLines;
                 Assert.True(Array.IndexOf(lines, "rate 2") > Array.IndexOf(lines, "position 47.5 -122 10000 0 0 20"), "started within the activation distance");
-                window.WaitFor(() => window.SimRates.SequenceEqual(new[] { "rate 2", "rate 4", "rate 2", "rate 1" }), "the rate to step back to 1");
+                Assert.True(window.Enabled("bStop") && !window.Enabled("bStartAccel"));
+                Assert.Equal("menu: RenteLix | Auto acceleration off", lines.Last(line => line.StartsWith("menu:")));
+
+                // Near the last waypoint it stays stopped.
+                window.WaitFor(() => window.SimLines.Count(line => line == "position 49.8333 -122 1000 0 0 20") == 8, "the samples near the last waypoint");
+                Assert.Equal(new[] { "rate 2", "rate 4", "rate 2", "rate 1" }, window.SimRates);
+                Assert.Equal("menu: RenteLix | Auto acceleration on", window.SimLines.Last(line => line.StartsWith("menu:")));
             }
         }
 

@@ -116,7 +116,7 @@ namespace RenteLix
             public long simulationRate;
         };
 
-        acPositionStruct sus;
+        acPositionStruct acPosition;
 
         SIMULATOR actualSim;
         GeoLocation userPosition = new GeoLocation(0.0f, 0.0f);
@@ -297,7 +297,7 @@ namespace RenteLix
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             instance = null;
             Close();
@@ -674,13 +674,13 @@ namespace RenteLix
                             // change during a pause.
                             if (SimPaused) return;
 
-                            sus = (acPositionStruct)data.dwData[0];
+                            acPosition = (acPositionStruct)data.dwData[0];
 
-                            userPosition.Latitude = sus.latitude;
-                            userPosition.Longitude = sus.longitude;
-                            userPosition.Altitude = sus.altitude;
+                            userPosition.Latitude = acPosition.latitude;
+                            userPosition.Longitude = acPosition.longitude;
+                            userPosition.Altitude = acPosition.altitude;
 
-                            if (MonitorCrossTrack) gpCrossTrack.Text = "Route deviation " + Math.Round(sus.crossTrackDist, 0) + " m";
+                            if (MonitorCrossTrack) gpCrossTrack.Text = "Route deviation " + Math.Round(acPosition.crossTrackDist, 0) + " m";
 
                             // newSimRate is set when a step is sent and copied to lastSimRate on
                             // the next sample. So the rate moves at most one step per second: with
@@ -781,7 +781,7 @@ namespace RenteLix
 
                                 // Cross-track is requested in metres and compared, sign dropped,
                                 // with the metre thresholds.
-                                double crossTrack = Math.Abs(sus.crossTrackDist);
+                                double crossTrack = Math.Abs(acPosition.crossTrackDist);
 
                                 //find closest waypoint and bearing
                                 double distance = 999999.0;
@@ -807,9 +807,9 @@ namespace RenteLix
                                 // True heading is converted from radians to degrees before it is
                                 // compared with the bearing. The sign is dropped, so left and
                                 // right count the same.
-                                double bAngle = Math.Abs(Math.Round(GeoCalc.GetAngleBetween(GeoCalc.RadiansToDegrees(sus.heading), waypointBearing), 2));
+                                double bAngle = Math.Abs(Math.Round(GeoCalc.GetAngleBetween(GeoCalc.RadiansToDegrees(acPosition.heading), waypointBearing), 2));
 
-                                double bank = Math.Abs(GeoCalc.RadiansToDegrees(sus.bank));
+                                double bank = Math.Abs(GeoCalc.RadiansToDegrees(acPosition.bank));
 
                                 if (AccelerationActive)
                                 {
@@ -865,21 +865,21 @@ namespace RenteLix
                     // its own doublings and halvings, so it must start from a known rate of 1.
                     case DATA_REQUESTS.INITIALIZE_LOOP:
                         {
-                            acPositionStruct sus = (acPositionStruct)data.dwData[0];
+                            acPositionStruct acPosition = (acPositionStruct)data.dwData[0];
 
 
                             bool initRateChanged = false;
 
                             // SIM_RATE selects the sim rate as the target of the following MINUS
                             // or PLUS. Sending MINUS alone would not change the rate.
-                            if (sus.simulationRate > 1)
+                            if (acPosition.simulationRate > 1)
                             {
                                 simconnect.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, EVENTS.SIM_RATE, 1, NOTIFICATION_GROUPS.GROUP0, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
                                 simconnect.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, EVENTS.MINUS, 1, NOTIFICATION_GROUPS.GROUP0, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
                                 initRateChanged = true;
                             }
 
-                            if (sus.simulationRate < 1)
+                            if (acPosition.simulationRate < 1)
                             {
                                 simconnect.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, EVENTS.SIM_RATE, 1, NOTIFICATION_GROUPS.GROUP0, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
                                 simconnect.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, EVENTS.PLUS, 1, NOTIFICATION_GROUPS.GROUP0, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
@@ -937,8 +937,8 @@ namespace RenteLix
             // The file is opened for append and closed on every call.
             using (StreamWriter writer = new StreamWriter(logFileName, true))
             {
-                DateTime n = DateTime.Now;
-                writer.WriteLine(n + "." + n.Millisecond + " : " + s);
+                DateTime now = DateTime.Now;
+                writer.WriteLine(now + "." + now.Millisecond + " : " + s);
             }
         }
 
@@ -960,17 +960,17 @@ namespace RenteLix
 
         private void nudMaxAccel_ValueChanged(object sender, EventArgs e)
         {
-            double nV = Convert.ToDouble(nudMaxAccel.Value);
+            double newValue = Convert.ToDouble(nudMaxAccel.Value);
 
             // The up/down arrows move the value by 1. This snaps the maximum to the next power of
             // two: from 4, up gives 5 and becomes 8, and down gives 3 and becomes 2. Writing Value
-            // back re-enters this handler with nV equal to maxAcceleration, which changes nothing
-            // and ends the recursion. The floor is 1.
-            if (nV > maxAcceleration)
+            // back re-enters this handler with newValue equal to maxAcceleration, which changes
+            // nothing and ends the recursion. The floor is 1.
+            if (newValue > maxAcceleration)
             {
                 maxAcceleration *= 2;
             }
-            else if (nV < maxAcceleration && maxAcceleration > 1)
+            else if (newValue < maxAcceleration && maxAcceleration > 1)
             {
                 maxAcceleration /= 2;
             }
@@ -1222,7 +1222,7 @@ namespace RenteLix
             resources.ApplyResources(this.buttonClose, "buttonClose");
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.button1_Click);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
             // 
             // groupBox7
             // 

@@ -7,7 +7,7 @@ namespace RenteLix
         /// <summary>
         /// Mean earth radius, 6,371,008.8 m, in feet.
         /// </summary>
-        const double EarthRadiusFeet = 6371008.8 / 0.3048;
+        static readonly double EarthRadiusFeet = 6371008.8 / MainDialog.FeetInMeters;
 
         /// <summary>
         /// Great-circle distance in feet (haversine formula).

@@ -421,8 +421,8 @@ namespace RenteLix
 
                 // Only one of the ACCEL_ON and ACCEL_OFF sub items exists at a time. Every toggle
                 // deletes one and adds the other.
-                simconnect.MenuAddItem("RenteLix", MENU_EVENTS.TOP_MENU, 200);
-                simconnect.MenuAddSubItem(MENU_EVENTS.TOP_MENU, "Auto acceleration on", MENU_EVENTS.ACCEL_ON, 201);
+                simconnect.MenuAddItem("RenteLix", MENU_EVENTS.TOP_MENU, (uint)MENU_EVENTS.TOP_MENU);
+                simconnect.MenuAddSubItem(MENU_EVENTS.TOP_MENU, "Auto acceleration on", MENU_EVENTS.ACCEL_ON, (uint)MENU_EVENTS.ACCEL_ON);
 
                 // An empty sim event name makes these private client events, not mapped to any sim
                 // event.

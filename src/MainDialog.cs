@@ -596,7 +596,7 @@ namespace RenteLix
                     lbState.Text = "No FlightPlan";
 
                     break;
-            };
+            }
         }
 
         private void simconnect_OnRecvSystemState(SimConnect sender, SIMCONNECT_RECV_SYSTEM_STATE recEvent)
@@ -630,8 +630,7 @@ namespace RenteLix
             {
                 case (uint)EVENTS.PAUSE:
                     // dwData is 1 while paused; any other value counts as running.
-                    uint data = recEvent.dwData;
-                    if (data == 1)
+                    if (recEvent.dwData == 1)
                     {
                         SimPaused = true;
                     }
